@@ -603,6 +603,7 @@ public class GameTimeLine : MonoBehaviour
       // INIT
       if (space_mister_asteroid_spawned == 0)
       {
+        SPAWNMISTERASTEROID();
         space_mister_asteroid_spawned++;
         wait = 0;
       }
