@@ -50,6 +50,7 @@ public class jobs_tests : played
     for (int hit = 0; hit < 9; hit++)
       said += play(3) + play(3, KeyCode.Space);
     Assert.Equal(10, Regex.Matches(said, @"plays sound (1[2-9]|20)\n").Count);
+    Assert.Equal(5, time_line.alarmclock_shake);
     Assert.Equal(0, time_line.alarmclock_health);
     Assert.False(source(find("GameTimeLine")).isPlaying);
     Assert.Equal(new Vector3(0, 3.3f, 0), at("alarmclock_pressed"));
@@ -124,6 +125,8 @@ public class jobs_tests : played
       said += play(1, KeyCode.Space);
       Assert.All(all("space_rocket_heart_shot"), shot => Assert.True(shot.transform.position.x <= 10));
     }
+    int[] shots = Regex.Matches(said, @"frame (\d+): plays sound 22").Select(shot => int.Parse(shot.Groups[1].Value)).ToArray();
+    Assert.All(shots.Skip(1).Zip(shots, (next, last) => next - last), gap => Assert.Equal(10, gap));
     // The hint shows until the fifth shot.
     Assert.Equal(5, Regex.Matches(said.Substring(0, said.IndexOf("says \"\"")), "plays sound 22").Count);
     Assert.Contains("plays sound 23", said);
@@ -153,6 +156,8 @@ public class jobs_tests : played
     Assert.True(at("moon_rocket").y < -1.39f);
     Assert.Equal(0.6202464f, find("moon_catty_suit").transform.localScale.x);
     Assert.Equal(0.6202464f, find("moon_batty").transform.localScale.x);
+    play(10);
+    Assert.Empty(all("space_explosion"));
   }
 
   [Fact]
@@ -183,6 +188,7 @@ public class jobs_tests : played
     Assert.Contains("scene 12", said);
     Assert.Contains("plays sound 27", said);
     Assert.True(Camera.main.transform.position.x > 0);
+    Assert.True(at("moon_bird1").x > -8);
     Assert.Contains("scene 13", play(440, KeyCode.RightArrow));
     Assert.Equal(0, Camera.main.transform.position.x);
     said = play(270, KeyCode.RightArrow);

@@ -66,7 +66,7 @@ public abstract class played
     return Engine.objects.Where(found => found.name == name).ToArray();
   }
 
-  protected AudioSource source(GameObject holder)
+  protected static AudioSource source(GameObject holder)
   {
     return holder.GetComponent<AudioSource>();
   }

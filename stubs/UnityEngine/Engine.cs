@@ -36,8 +36,8 @@ namespace UnityEngine
       step_physics();
       run("Update");
       foreach (GameObject game_object in objects)
-        for (Transform up = game_object.transform; up != null && !game_object.destroyed; up = up.parent)
-          game_object.destroyed = up.gameObject.destroyed;
+        for (Transform up = game_object.transform.parent; up != null; up = up.parent)
+          game_object.destroyed |= up.gameObject.destroyed;
       objects.RemoveAll(game_object => game_object.destroyed);
     }
 
