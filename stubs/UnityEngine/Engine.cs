@@ -45,11 +45,7 @@ namespace UnityEngine
     public static void send(GameObject game_object, string name, object argument)
     {
       foreach (Component component in game_object.components.ToList())
-      {
-        MethodInfo method = method_of(component.GetType(), name);
-        if (method != null)
-          method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { argument }, null);
-      }
+        call(component, name, argument);
     }
 
     internal static void awake(GameObject game_object)
@@ -57,7 +53,7 @@ namespace UnityEngine
       foreach (Component component in game_object.components.Where(component => !component.awoken).ToList())
       {
         component.awoken = true;
-        send_to(component, "Awake");
+        call(component, "Awake", null);
       }
     }
 
@@ -67,7 +63,7 @@ namespace UnityEngine
       if (!component.started)
       {
         component.started = true;
-        send_to(component, "Start");
+        call(component, "Start", null);
       }
     }
 
@@ -77,22 +73,16 @@ namespace UnityEngine
         if (!component.gameObject.destroyed)
         {
           start(component);
-          send_to(component, name);
+          call(component, name, null);
         }
     }
 
-    static void send_to(Component component, string name)
+    static void call(Component component, string name, object argument)
     {
-      MethodInfo method = method_of(component.GetType(), name);
+      if (!methods.TryGetValue((component.GetType(), name), out MethodInfo method))
+        methods[(component.GetType(), name)] = method = component.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
       if (method != null)
-        method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, null, null);
-    }
-
-    static MethodInfo method_of(Type type, string name)
-    {
-      if (!methods.TryGetValue((type, name), out MethodInfo method))
-        methods[(type, name)] = method = type.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-      return method;
+        method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { argument }, null);
     }
 
     static List<Component> live_components()

@@ -17,8 +17,9 @@ namespace UnityEngine
     public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
     {
       GameObject prefab = original as GameObject;
-      GameObject clone = new GameObject(prefab.name, true, false);
+      GameObject clone = new GameObject(prefab.name);
       clone.tag = prefab.tag;
+      clone.components.Clear();
       foreach (Component component in prefab.components)
       {
         Component copy = (Component)component.MemberwiseClone();
@@ -49,19 +50,10 @@ namespace UnityEngine
     internal readonly List<Component> components = new List<Component>();
     internal bool destroyed;
 
-    public GameObject(string name) : this(name, true, true)
-    {
-    }
-
-    public GameObject(string name, bool in_scene) : this(name, in_scene, true)
-    {
-    }
-
-    internal GameObject(string name, bool in_scene, bool with_transform)
+    public GameObject(string name, bool in_scene = true)
     {
       this.name = name;
-      if (with_transform)
-        transform = AddComponent<Transform>();
+      transform = AddComponent<Transform>();
       if (in_scene)
         Engine.objects.Add(this);
     }
