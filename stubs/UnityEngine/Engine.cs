@@ -42,7 +42,7 @@ namespace UnityEngine
     }
 
     // Calls the method of that name on each script of the object, with the argument if it takes one.
-    public static void send(GameObject game_object, string name, object argument)
+    internal static void send(GameObject game_object, string name, object argument)
     {
       foreach (Component component in game_object.components.ToList())
         call(component, name, argument);
