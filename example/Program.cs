@@ -35,16 +35,20 @@ public static class game
     }
   }
 
-  // Prints each drawn object within the main camera's view.
+  // Prints each drawn object within the main camera's view, with its turn and its sprite where it has them.
   public static void show()
   {
     Vector3 eye = Camera.main.transform.position;
     foreach (GameObject seen in Engine.objects)
     {
       Vector3 at = seen.transform.position, scale = seen.transform.localScale;
-      if ((seen.GetComponent<SpriteRenderer>() == null && seen.GetComponent<TextMesh>() == null) || Math.Abs(at.x - eye.x) > 9 || Math.Abs(at.y - eye.y) > 5)
+      SpriteRenderer drawn = seen.GetComponent<SpriteRenderer>();
+      if ((drawn == null && seen.GetComponent<TextMesh>() == null) || Math.Abs(at.x - eye.x) > 9 || Math.Abs(at.y - eye.y) > 5)
         continue;
-      Console.WriteLine("  " + seen.name + " " + pair(at) + (scale.x != 1 || scale.y != 1 ? " scale " + pair(scale) : ""));
+      int turned = (int)Math.Round(seen.transform.rotation.z_degrees);
+      Console.WriteLine("  " + seen.name + " " + pair(at) + (turned != 0 ? " turned " + turned : "")
+        + (drawn != null && drawn.sprite != scene.placeholder ? " sprite " + drawn.sprite.name : "")
+        + (scale.x != 1 || scale.y != 1 ? " scale " + pair(scale) : ""));
     }
   }
 

@@ -9,7 +9,7 @@ using UnityEngine;
 
 public static class scene
 {
-  static readonly Sprite placeholder = new Sprite { name = "placeholder" };
+  internal static readonly Sprite placeholder = new Sprite { name = "placeholder" };
   static int hidden_groups;
 
   // A drawn object at (x, y) in its group, which is built at (0, 0, 0).
