@@ -106,7 +106,6 @@ namespace UnityEngine
     {
       return gameObject.GetComponent<T>();
     }
-
   }
 
   public class Behaviour : Component
