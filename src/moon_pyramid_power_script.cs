@@ -1,7 +1,7 @@
 /*
  * Toggles the pyramid between its active and inactive sprite every two seconds, but only while the
  * time line reports scene 15. Each switch to active spawns a sparkle just up and right of the
- * pyramid, and the next switch away destroys it.
+ * pyramid, and the next switch away, or any other scene, destroys it.
  */
 using UnityEngine;
 
@@ -51,6 +51,8 @@ public class moon_pyramid_power_script : MonoBehaviour
 				}
 				start_time = Time.realtimeSinceStartup - offset_time;
 			}
+		}else{
+			Destroy(sparkled);
 		}
 	}
 }

@@ -78,6 +78,10 @@ public class rules_tests : played
     Assert.Contains(all("sparkle"), sparkle => Vector3.Distance(sparkle.transform.position, pyramid.transform.position + new Vector3(0.7f, 0.5f, 0)) < 0.001f);
     play(120);
     Assert.Empty(all("sparkle"));
+    play(120);
+    time_line.current_scene = 16;
+    play(1);
+    Assert.Empty(all("sparkle"));
   }
 
   [Fact]
