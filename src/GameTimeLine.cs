@@ -1621,11 +1621,11 @@ public class GameTimeLine : MonoBehaviour
   {
     GameObject asteroid;
     if (type == 1)
-      asteroid = (GameObject)Instantiate(space_asteroid1, new Vector3(x, y, z), Quaternion.identity);
+      asteroid = Instantiate(space_asteroid1, new Vector3(x, y, z), Quaternion.identity);
     else if (type == 2)
-      asteroid = (GameObject)Instantiate(space_asteroid2, new Vector3(x, y, z), Quaternion.identity);
+      asteroid = Instantiate(space_asteroid2, new Vector3(x, y, z), Quaternion.identity);
     else
-      asteroid = (GameObject)Instantiate(space_asteroid3, new Vector3(x, y, z), Quaternion.identity);
+      asteroid = Instantiate(space_asteroid3, new Vector3(x, y, z), Quaternion.identity);
 
     asteroid.transform.localScale = new Vector3(scale_value, scale_value, scale_value);
   }

@@ -47,7 +47,7 @@ public class moon_pyramid_power_script : MonoBehaviour
 					float x, y;
 					x = transform.position.x + 0.7f;
 					y = transform.position.y + 0.5f;
-					sparkled = (GameObject)Instantiate(sparkle, new Vector3(x, y, 0), Quaternion.identity);
+					sparkled = Instantiate(sparkle, new Vector3(x, y, 0), Quaternion.identity);
 				}
 				start_time = Time.realtimeSinceStartup - offset_time;
 			}
