@@ -623,8 +623,7 @@ public class GameTimeLine : MonoBehaviour
           wait_start_time = Time.time;
 
           // make it all disappear
-          GameObject space_hidden = GameObject.Find("space");
-          space_hidden.transform.position = new Vector3(-100, 0, 0);
+          space.transform.position = new Vector3(-100, 0, 0);
           music_started = false;
 
         }

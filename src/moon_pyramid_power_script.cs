@@ -24,9 +24,7 @@ public class moon_pyramid_power_script : MonoBehaviour
 		offset_time = Random.Range(0.0f, 2.5f);
 		start_time = Time.realtimeSinceStartup - offset_time;
 		spriteman = GetComponent<SpriteRenderer>();
-		GameObject temp;
-		temp = GameObject.Find("GameTimeLine");
-		game_time_line = temp.GetComponent(typeof(GameTimeLine)) as GameTimeLine; 
+		game_time_line = GameObject.Find("GameTimeLine").GetComponent(typeof(GameTimeLine)) as GameTimeLine;
 	}
 	
 	// Update is called once per frame

@@ -13,9 +13,7 @@ public class space_mister_asteroid : MonoBehaviour
 
 	// Use this for initialization
 	void Start () {
-		GameObject temp;
-		temp = GameObject.Find("GameTimeLine");
-		game_time_line = temp.GetComponent(typeof(GameTimeLine)) as GameTimeLine; 
+		game_time_line = GameObject.Find("GameTimeLine").GetComponent(typeof(GameTimeLine)) as GameTimeLine;
 	}
 	
 	// Update is called once per frame
