@@ -179,8 +179,8 @@ public class GameTimeLine : MonoBehaviour
         music_started = true;
       }
 
-      GameObject intro = GameObject.Find("intro_for_someone");
-      intro.transform.position = new Vector3(0, 0, 0);
+      GameObject intro_for_someone = GameObject.Find("intro_for_someone");
+      intro_for_someone.transform.position = new Vector3(0, 0, 0);
 
       // Skip this scene after certain amount of seconds
       wait = current_time - wait_start_time;
@@ -188,7 +188,7 @@ public class GameTimeLine : MonoBehaviour
       {
         if (Input.GetMouseButton(0) || Input.GetKey(KeyCode.Space))
         {
-          intro.transform.position = new Vector3(-200, 0, 0);
+          intro_for_someone.transform.position = new Vector3(-200, 0, 0);
           current_scene = 1;
           music_started = false;
 
@@ -377,8 +377,8 @@ public class GameTimeLine : MonoBehaviour
     // SCENE 5
     if (current_scene == 5)
     {
-      GameObject room1 = GameObject.FindGameObjectWithTag("room");
-      room1.transform.position = new Vector3(-100, 0, 0);
+      GameObject room = GameObject.FindGameObjectWithTag("room");
+      room.transform.position = new Vector3(-100, 0, 0);
       GameObject five_minutes_later = GameObject.FindGameObjectWithTag("five_minutes_later");
       five_minutes_later.transform.position = new Vector3(0, 0, 0);
 
@@ -569,9 +569,9 @@ public class GameTimeLine : MonoBehaviour
       // ROCKET
 
       GameObject space_rocket1 = GameObject.Find("space_rocket1");
-      Vector3 space_position = space_rocket1.transform.position;
-      float space_rocket1_x = space_position.x;
-      float space_rocket1_y = space_position.y;
+      Vector3 space_rocket1_position = space_rocket1.transform.position;
+      float space_rocket1_x = space_rocket1_position.x;
+      float space_rocket1_y = space_rocket1_position.y;
 
 
       if (space_mister_asteroid_spawned > 1)
@@ -794,8 +794,8 @@ public class GameTimeLine : MonoBehaviour
       // SLOW DOWN
       float bounce_speed = 0.005f;
       float bounce_time = 0.2f;
-      float bounce_time1 = Time.timeSinceLevelLoad / bounce_time;
-      float bounce_speed1 = bounce_speed * Mathf.Sin(bounce_time1);
+      float bounce_phase = Time.timeSinceLevelLoad / bounce_time;
+      float bounce_offset = bounce_speed * Mathf.Sin(bounce_phase);
 
       float moon_batty_x = moon_batty.transform.position.x;
       float moon_batty_y = moon_batty.transform.position.y;
@@ -831,7 +831,7 @@ public class GameTimeLine : MonoBehaviour
       else
       {
         // The ride must go on!
-        moon_batty.transform.position = new Vector3(moon_batty_x, moon_batty_y - bounce_speed1, 0);
+        moon_batty.transform.position = new Vector3(moon_batty_x, moon_batty_y - bounce_offset, 0);
       }
     }
 
@@ -1023,8 +1023,8 @@ public class GameTimeLine : MonoBehaviour
       float moon_complete_offtaking_pyramid_y = moon_complete_offtaking_pyramid.transform.position.y + 0.03f; // offset to keep its shape
       GameObject takeoff_clouds = GameObject.Find("takeoff_clouds");
       
-      GameObject moon = GameObject.Find("moon5");
-      moon.transform.position = new Vector3(0, 0, 0);
+      GameObject moon5 = GameObject.Find("moon5");
+      moon5.transform.position = new Vector3(0, 0, 0);
 
       // Delay for shake and launch
       wait = current_time - wait_start_time;
@@ -1098,7 +1098,7 @@ public class GameTimeLine : MonoBehaviour
           current_scene = 17;
           music_started = false;
           current_dialog = 0;
-          moon.transform.position = new Vector3(-100, 0, 0);
+          moon5.transform.position = new Vector3(-100, 0, 0);
         }
 
       }
@@ -1150,15 +1150,15 @@ public class GameTimeLine : MonoBehaviour
       float space_stars_y = space_stars.transform.position.y;
       float space_background_x = space_stars_background.transform.position.x;
       float space_background_y = space_stars_background.transform.position.y;
-      float space_pyramid_x = space_pyramid.transform.position.x - space_pyramid_old_position.x;
-      float space_pyramid_y = space_pyramid.transform.position.y - space_pyramid_old_position.y;
+      float space_pyramid_moved_x = space_pyramid.transform.position.x - space_pyramid_old_position.x;
+      float space_pyramid_moved_y = space_pyramid.transform.position.y - space_pyramid_old_position.y;
 
-      space_background_x -= space_pyramid_x / 12;
-      space_background_y -= space_pyramid_y / 12;
+      space_background_x -= space_pyramid_moved_x / 12;
+      space_background_y -= space_pyramid_moved_y / 12;
       space_stars_background.transform.position = new Vector3(space_background_x, space_background_y, 0);
 
-      space_stars_x -= space_pyramid_x / 8;
-      space_stars_y -= space_pyramid_y / 8;
+      space_stars_x -= space_pyramid_moved_x / 8;
+      space_stars_y -= space_pyramid_moved_y / 8;
       space_stars.transform.position = new Vector3(space_stars_x, space_stars_y, 0);
 
       // Wrap around sides of screen
@@ -1247,20 +1247,20 @@ public class GameTimeLine : MonoBehaviour
           if (wait >= 50)
           {
             // Jump bounce Planet away!
-            float earth_catty_x = earth_catty.transform.localScale.x;
+            float earth_catty_scale_x = earth_catty.transform.localScale.x;
 
-            if (earth_catty_x < 1)
+            if (earth_catty_scale_x < 1)
             {
-              earth_catty_x += 0.1f;
-              earth_catty.transform.localScale = new Vector3(earth_catty_x, 1, 1);
+              earth_catty_scale_x += 0.1f;
+              earth_catty.transform.localScale = new Vector3(earth_catty_scale_x, 1, 1);
             }
             else
             {
-              float earth_batty_x = earth_batty.transform.localScale.x;
-              if (earth_batty_x < 1)
+              float earth_batty_scale_x = earth_batty.transform.localScale.x;
+              if (earth_batty_scale_x < 1)
               {
-                earth_batty_x += 0.1f;
-                earth_batty.transform.localScale = new Vector3(earth_batty_x, 1, 1);
+                earth_batty_scale_x += 0.1f;
+                earth_batty.transform.localScale = new Vector3(earth_batty_scale_x, 1, 1);
                 music_started = false;
               }
               else
@@ -1639,8 +1639,8 @@ public class GameTimeLine : MonoBehaviour
     // Text
     float dialog_continue_speed = 0.05f;
     float dialog_continue_speed_time = 0.1f;
-    float dialog_continue_speed_time1 = Time.timeSinceLevelLoad / dialog_continue_speed_time;
-    float dialog_continue_speed1 = dialog_continue_speed * Mathf.Sin(dialog_continue_speed_time1);
+    float dialog_continue_phase = Time.timeSinceLevelLoad / dialog_continue_speed_time;
+    float dialog_continue_offset = dialog_continue_speed * Mathf.Sin(dialog_continue_phase);
 
     // Necessary for new texts, with old text not showing pressed continue
     if (Input.GetMouseButton(0) || Input.GetKey(KeyCode.Space))
@@ -1658,7 +1658,7 @@ public class GameTimeLine : MonoBehaviour
 
 
     speech_bobby.transform.position = new Vector3(dia_x, dia_y, 0);
-    dialog_continue.transform.position = new Vector3(dia_x + 1.95f, dia_y - 0.41f - dialog_continue_speed1, 0);
+    dialog_continue.transform.position = new Vector3(dia_x + 1.95f, dia_y - 0.41f - dialog_continue_offset, 0);
     speech_bobby_text.text = given_text;
   }
 
