@@ -10,7 +10,7 @@ using Xunit;
 public class jobs_tests : played
 {
   [Fact]
-  public void j1_the_title_bobs_and_a_press_leads_through_for_someone_into_the_room()
+  public void the_title_bobs_and_a_press_leads_through_for_someone_into_the_room()
   {
     Assert.Contains("frame 1: plays sound 0", play(400));
     Assert.Equal(1.42 + 0.5 * Math.Sin(399 / 60.0 * 0.95), at("title_catty_figure").y, 0.001);
@@ -30,7 +30,7 @@ public class jobs_tests : played
   }
 
   [Fact]
-  public void j2_the_cat_wakes_presses_the_alarm_clock_ten_times_and_gets_up()
+  public void the_cat_wakes_presses_the_alarm_clock_ten_times_and_gets_up()
   {
     time_line.current_scene = 1;
     play(1);
@@ -65,7 +65,7 @@ public class jobs_tests : played
   }
 
   [Fact]
-  public void j3_the_dialog_goes_to_the_speaker_and_a_new_press_moves_it_on()
+  public void the_dialog_goes_to_the_speaker_and_a_new_press_moves_it_on()
   {
     time_line.current_scene = 6;
     Assert.Contains("says \"Good morning!\"", play(1));
@@ -84,7 +84,7 @@ public class jobs_tests : played
   }
 
   [Fact]
-  public void j4_the_cat_walks_and_the_arrows_fly_batty_into_the_rocket()
+  public void the_cat_walks_and_the_arrows_fly_batty_into_the_rocket()
   {
     time_line.current_scene = 6;
     string said = press(7);
@@ -103,7 +103,7 @@ public class jobs_tests : played
   }
 
   [Fact]
-  public void j5_the_rocket_shoots_the_mister_asteroid_down_and_flies_off()
+  public void the_rocket_shoots_the_mister_asteroid_down_and_flies_off()
   {
     time_line.current_scene = 9;
     Assert.Contains("says \"Catty, quick! Shoot the asteroid!\"", play(1));
@@ -138,7 +138,7 @@ public class jobs_tests : played
   }
 
   [Fact]
-  public void j6_the_rocket_lands_on_the_moon_and_both_grow_in()
+  public void the_rocket_lands_on_the_moon_and_both_grow_in()
   {
     time_line.current_scene = 10;
     string said = "";
@@ -161,7 +161,7 @@ public class jobs_tests : played
   }
 
   [Fact]
-  public void j7_the_suit_drives_across_the_moon_to_the_pyramid()
+  public void the_suit_drives_across_the_moon_to_the_pyramid()
   {
     time_line.current_scene = 10;
     Assert.Contains("plays sound 7", play_until(11));
@@ -197,7 +197,7 @@ public class jobs_tests : played
   }
 
   [Fact]
-  public void j8_batty_takes_the_pyramids_hearts_and_the_last_starts_it()
+  public void batty_takes_the_pyramids_hearts_and_the_last_starts_it()
   {
     time_line.current_scene = 13;
     find("moon_catty_suit").transform.position = new Vector3(6.5f, -1.8f, 0);
@@ -231,7 +231,7 @@ public class jobs_tests : played
   }
 
   [Fact]
-  public void j9_the_pyramid_shakes_rises_and_the_monsters_give_up()
+  public void the_pyramid_shakes_rises_and_the_monsters_give_up()
   {
     time_line.current_scene = 16;
     play(60);
@@ -249,7 +249,7 @@ public class jobs_tests : played
   }
 
   [Fact]
-  public void j10_the_pyramid_flies_home_and_crashes_on_the_earth()
+  public void the_pyramid_flies_home_and_crashes_on_the_earth()
   {
     time_line.current_scene = 17;
     Assert.Contains("plays sound 9", play(1));
@@ -282,7 +282,7 @@ public class jobs_tests : played
   }
 
   [Fact]
-  public void j11_the_pyramid_lands_they_talk_and_fall_back_asleep()
+  public void the_pyramid_lands_they_talk_and_fall_back_asleep()
   {
     time_line.current_scene = 18;
     string said = play(120);
@@ -303,7 +303,7 @@ public class jobs_tests : played
   }
 
   [Fact]
-  public void j12_sounds_take_the_three_sources_in_turn_and_music_its_own()
+  public void sounds_take_the_three_sources_in_turn_and_music_its_own()
   {
     play(1);
     for (int sound = 5; sound < 9; sound++)
@@ -319,7 +319,7 @@ public class jobs_tests : played
   }
 
   [Fact]
-  public void j13_the_dialog_box_eases_up_to_its_place_and_stops()
+  public void the_dialog_box_eases_up_to_its_place_and_stops()
   {
     play(1, KeyCode.Space);
     float start = at("for_someone_box").y;
