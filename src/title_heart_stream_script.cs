@@ -22,7 +22,7 @@ public class title_heart_stream_script : MonoBehaviour
         }
 
         /* FLIP COIN ON IF BIG OR SMALL */
-        if (Random.Range(000, 050) > 35)
+        if (Random.Range(0, 50) > 35)
         {
             // Integer Range(0, 50) excludes 50, so only values 36 to 49 make a small heart, 14
             // chances in 50.
